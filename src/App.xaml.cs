@@ -226,16 +226,16 @@ namespace MeetGuard
                 {
                     var beforeMuted = microphone.IsMuted;
                     var defaultId = microphone.CurrentDeviceId;
-                    // Expects MuteAllDevices to store a recovery snapshot, which snapshotSaved
+                    // Expects MuteCurrentCommunicationsDevice to store a recovery snapshot, which snapshotSaved
                     // checks right after.
-                    var session = microphone.MuteAllDevices();
+                    var session = microphone.MuteCurrentCommunicationsDevice();
                     var snapshotSaved = RecoveryStore.Load() != null;
-                    var muted = microphone.TryRestoreSession(session);
-                    microphone.SetDevicesMuted(session, false);
-                    var secondSession = microphone.ApplyMuteToSession(session, true);
+                    var muted = microphone.IsMicrophoneMuted(session);
+                    microphone.SetMicrophoneMuted(session, false);
+                    var secondSession = microphone.EnsureMicrophoneMuted(session, true);
                     // The second session must keep the first session's id for the check to pass.
-                    var restored = microphone.TryRestoreSession(secondSession) && secondSession.SessionId == session.SessionId;
-                    microphone.RestoreDevices(session);
+                    var restored = microphone.IsMicrophoneMuted(secondSession) && secondSession.SessionId == session.SessionId;
+                    microphone.RestoreMicrophone(session);
                     var afterMuted = microphone.IsMuted == beforeMuted;
                     var snapshotAfter = RecoveryStore.Load();
                     // Passes only if mute and restore both worked, the final mute state equals the

@@ -230,7 +230,7 @@ namespace MeetGuard.Guard
                 {
                     // Only an explicit Invalid verdict marks the licence invalid. Network failures
                     // and other errors keep the current state so offline use continues.
-                    if (!response.IsFailed && response.ErrorKind == ApiErrorKind.Invalid)
+                    if (!response.IsFailed && response.ErrorKind == ApiErrorKind.LicenseInvalid)
                     {
                         settings.LicenseInvalidUtc = DateTime.UtcNow.ToString(Resources.StringTable.LazyString158(), CultureInfo.InvariantCulture);
                         settings.LicenseLastCheckUtc = settings.LicenseInvalidUtc;

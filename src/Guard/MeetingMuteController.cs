@@ -245,14 +245,14 @@ namespace MeetGuard.Guard
             // Media is paused at most once per meeting, and only resumed when this controller
             // paused it.
             if (!_settings.PauseMedia || _mediaPaused) return;
-            try { _mediaController.Pause(); _mediaPaused = true; LastMediaError = null; }
+            try { _mediaController.PauseAndRemember(); _mediaPaused = true; LastMediaError = null; }
             catch (Exception ex) { LastMediaError = ex.Message; }
         }
 
         private void TryResumeMedia()
         {
             if (!_mediaPaused) return;
-            try { _mediaController.Resume(); _mediaPaused = false; LastMediaError = null; }
+            try { _mediaController.ResumePaused(); _mediaPaused = false; LastMediaError = null; }
             catch (Exception ex) { LastMediaError = ex.Message; }
         }
     }

@@ -16,9 +16,9 @@ namespace MeetGuard.Guard
             var failures = 0;
             // One detection that should match and two near-misses that should not, sharing one
             // process name.
-            failures += Check(MeetingDetector.DetectMeeting(new[] { new WindowInfo { ProcessName = StringTable.LazyString32(), WindowTitle = StringTable.LazyString33() } }) == DeviceKind.GoogleMeet, StringTable.LazyString34());
-            failures += Check(MeetingDetector.DetectMeeting(new[] { new WindowInfo { ProcessName = StringTable.LazyString32(), WindowTitle = StringTable.LazyString35() } }) == DeviceKind.None, StringTable.LazyString36());
-            failures += Check(MeetingDetector.DetectMeeting(new[] { new WindowInfo { ProcessName = StringTable.LazyString32(), WindowTitle = StringTable.LazyString37() } }) == DeviceKind.None, StringTable.LazyString38());
+            failures += Check(MeetingDetector.DetectMeeting(new[] { new WindowInfo { ProcessName = StringTable.LazyString32(), WindowTitle = StringTable.LazyString33() } }) == MeetingDetectionResult.GoogleMeet, StringTable.LazyString34());
+            failures += Check(MeetingDetector.DetectMeeting(new[] { new WindowInfo { ProcessName = StringTable.LazyString32(), WindowTitle = StringTable.LazyString35() } }) == MeetingDetectionResult.None, StringTable.LazyString36());
+            failures += Check(MeetingDetector.DetectMeeting(new[] { new WindowInfo { ProcessName = StringTable.LazyString32(), WindowTitle = StringTable.LazyString37() } }) == MeetingDetectionResult.None, StringTable.LazyString38());
 
             now = new DateTime(2026, 11, 30, 12, 0, 0, DateTimeKind.Utc);
             var microphone = new FakeMicrophone();
@@ -37,8 +37,8 @@ namespace MeetGuard.Guard
 
             // For this input the expected result is 3 days left.
             failures += Check(LicenseService.CalculateTrialDaysLeft(now, 2, now.AddDays(4)) == 3, StringTable.LazyString43());
-            failures += Check(LicenseApi.ClassifyFailure(503, StringTable.LazyString44()) == ApiErrorKind.ServerUnavailable, StringTable.LazyString45());
-            failures += Check(LicenseApi.ClassifyFailure(403, StringTable.LazyString46()) == ApiErrorKind.AccessDenied, StringTable.LazyString47());
+            failures += Check(LicenseApi.ClassifyFailure(503, StringTable.LazyString44()) == ApiErrorKind.Transient, StringTable.LazyString45());
+            failures += Check(LicenseApi.ClassifyFailure(403, StringTable.LazyString46()) == ApiErrorKind.LicenseInvalid, StringTable.LazyString47());
             failures += Check(ProcessMatcher.MatchesProcessName(StringTable.LazyString48()) && !ProcessMatcher.MatchesProcessName(StringTable.LazyString49()), StringTable.LazyString50());
 
             // Creates a real WPF window, so this check needs the UI thread the App runs it on.
@@ -58,7 +58,7 @@ namespace MeetGuard.Guard
             return condition ? 0 : 1;
         }
 
-        private sealed class FakeMicrophone : IMicrophoneBackend
+        private sealed class FakeMicrophone : IMicrophoneService
         {
             public bool Muted;
 
@@ -67,17 +67,17 @@ namespace MeetGuard.Guard
                 get { return Muted; }
             }
 
-            public string DeviceId
+            public string CurrentDeviceId
             {
                 get { return StringTable.LazyString268(); }
             }
 
-            public bool IsSessionMuted(MicrophoneSession session)
+            public bool IsMicrophoneMuted(MicrophoneSession session)
             {
                 return Muted;
             }
 
-            public MicrophoneSession StartSession()
+            public MicrophoneSession MuteCurrentCommunicationsDevice()
             {
                 // Starting a session mutes at once and records WasMuted false, so restoring the
                 // session unmutes the fake.
@@ -94,11 +94,11 @@ namespace MeetGuard.Guard
                 return session;
             }
 
-            public MicrophoneSession EnsureSession(MicrophoneSession session, bool mute)
+            public MicrophoneSession EnsureMicrophoneMuted(MicrophoneSession session, bool mute)
             {
                 if (session == null)
                 {
-                    return StartSession();
+                    return MuteCurrentCommunicationsDevice();
                 }
                 if (mute)
                 {
@@ -107,12 +107,12 @@ namespace MeetGuard.Guard
                 return session;
             }
 
-            public void RestoreMuteState(MicrophoneSession session)
+            public void RestoreMicrophone(MicrophoneSession session)
             {
                 Muted = session.WasMuted;
             }
 
-            public void SetMuted(MicrophoneSession session, bool muted)
+            public void SetMicrophoneMuted(MicrophoneSession session, bool muted)
             {
                 Muted = muted;
             }
@@ -120,11 +120,11 @@ namespace MeetGuard.Guard
 
         private sealed class NullEngineHost : IMediaController
         {
-            public void Update()
+            public void PauseAndRemember()
             {
             }
 
-            public void Release()
+            public void ResumePaused()
             {
             }
         }

@@ -11,9 +11,9 @@ namespace MeetGuard.Guard
             return snapshot != null && IsRunningState(ProcessStartTime.GetProcessState(snapshot.OwnerPid, snapshot.OwnerStartUtc));
         }
 
-        public static bool IsRunningState(OwnerLiveness liveness)
+        public static bool IsRunningState(ProcessState liveness)
         {
-            return liveness == OwnerLiveness.Running;
+            return liveness == ProcessState.Running;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace MeetGuard.Guard
         private readonly System.Windows.Forms.Timer _statusTimer;
         private readonly System.Windows.Forms.ToolStripMenuItem _protectItem;
         private readonly System.Windows.Forms.ToolStripMenuItem _muteItem;
-        private TrayState _lastState;
+        private MuteControllerState _lastState;
         /// <summary>
         /// 0 or 1, set with Interlocked: keeps at most one window scan running between the timer
         /// and the background task.
@@ -74,15 +74,15 @@ namespace MeetGuard.Guard
             {
                 var active = LicenseService.HasAccess(_settings, null);
                 // Losing access stops protection even when the user setting is on.
-                if (!active && _engine.State != TrayState.Idle)
+                if (!active && _engine.State != MuteControllerState.Disabled)
                 {
                     _engine.SetEnabled(false);
                 }
-                if (active && _settings.Enabled && _engine.State == TrayState.Idle)
+                if (active && _settings.Enabled && _engine.State == MuteControllerState.Disabled)
                 {
                     _engine.SetEnabled(true);
                 }
-                if (!_settings.Enabled && _engine.State != TrayState.Idle)
+                if (!_settings.Enabled && _engine.State != MuteControllerState.Disabled)
                 {
                     _engine.SetEnabled(false);
                 }
@@ -111,21 +111,21 @@ namespace MeetGuard.Guard
             // NotifyIcon.Text rejects text longer than 63 characters on .NET Framework, so the
             // status is trimmed to fit.
             _notifyIcon.Text = Truncate(StringTable.LazyString65() + text, 63);
-            _muteItem.Enabled = _engine.State == TrayState.Protecting || _engine.State == TrayState.DemoMode || _engine.State == TrayState.RecoveryPending;
-            _muteItem.Text = _engine.State == TrayState.RecoveryPending ? StringTable.LazyString66() : StringTable.LazyString60();
+            _muteItem.Enabled = _engine.State == MuteControllerState.Muted_by_App || _engine.State == MuteControllerState.DetectingMeeting || _engine.State == MuteControllerState.UnmutedByUser;
+            _muteItem.Text = _engine.State == MuteControllerState.UnmutedByUser ? StringTable.LazyString66() : StringTable.LazyString60();
             // Balloons show only on a state change, so a steady state produces no repeated
             // notifications.
             if (_lastState != _engine.State)
             {
-                if (_engine.State == TrayState.Protecting)
+                if (_engine.State == MuteControllerState.Muted_by_App)
                 {
                     _notifyIcon.ShowBalloonTip(2500, StringTable.LazyString67(), StringTable.LazyString68() + StateName(_engine.CurrentMeeting) + StringTable.LazyString69(), ToolTipIcon.Info);
                 }
-                else if (_engine.State == TrayState.RecoveryPending)
+                else if (_engine.State == MuteControllerState.UnmutedByUser)
                 {
                     _notifyIcon.ShowBalloonTip(2500, StringTable.LazyString70(), StringTable.LazyString71(), ToolTipIcon.Info);
                 }
-                else if ((_lastState == TrayState.Protecting || _lastState == TrayState.RecoveryPending) && _engine.State == TrayState.Idle)
+                else if ((_lastState == MuteControllerState.Muted_by_App || _lastState == MuteControllerState.UnmutedByUser) && _engine.State == MuteControllerState.Disabled)
                 {
                     _notifyIcon.ShowBalloonTip(2000, StringTable.LazyString72(), StringTable.LazyString73(), ToolTipIcon.Info);
                 }
@@ -137,19 +137,19 @@ namespace MeetGuard.Guard
         {
             // Licence problems are checked before engine state, so they take precedence over
             // meeting status in the tooltip.
-            if (license.State == LicenseStatusCode.TrialStartFailed)
+            if (license.State == LicenseCheckState.TrialExpired)
             {
                 return StringTable.LazyString74();
             }
-            if (license.State == LicenseStatusCode.VerificationRequired)
+            if (license.State == LicenseCheckState.NoLicenseNeverStarted)
             {
                 return StringTable.LazyString75();
             }
-            if (license.State == LicenseStatusCode.GraceExpired)
+            if (license.State == LicenseCheckState.InvalidLicense)
             {
                 return StringTable.LazyString76();
             }
-            if (license.State == LicenseStatusCode.Blocked)
+            if (license.State == LicenseCheckState.ExpiredPlanLocked)
             {
                 return StringTable.LazyString77();
             }
@@ -157,23 +157,23 @@ namespace MeetGuard.Guard
             {
                 return StringTable.LazyString78();
             }
-            if (_engine.State == TrayState.MicrophoneError)
+            if (_engine.State == MuteControllerState.Error)
             {
                 return StringTable.LazyString79();
             }
-            if (_engine.State == TrayState.RecoveryPending)
+            if (_engine.State == MuteControllerState.UnmutedByUser)
             {
                 return StringTable.LazyString80();
             }
-            if (_engine.State == TrayState.Protecting)
+            if (_engine.State == MuteControllerState.Muted_by_App)
             {
                 return StringTable.LazyString81() + StateName(_engine.CurrentMeeting);
             }
-            if (_engine.State == TrayState.DemoMode)
+            if (_engine.State == MuteControllerState.DetectingMeeting)
             {
                 return StringTable.LazyString82();
             }
-            if (license.State == LicenseStatusCode.Trial)
+            if (license.State == LicenseCheckState.NoLicenseTrialActive)
             {
                 return StringTable.LazyString83() + license.DaysLeft + StringTable.LazyString84();
             }
@@ -299,14 +299,14 @@ namespace MeetGuard.Guard
             _settingsWindow.Show();
         }
 
-        private static string StateName(DeviceKind state)
+        private static string StateName(MeetingDetectionResult state)
         {
             switch (state)
             {
-                case DeviceKind.Zoom: return StringTable.LazyString39();
-                case DeviceKind.Teams: return StringTable.LazyString86();
-                case DeviceKind.Telemost: return StringTable.LazyString87();
-                case DeviceKind.GoogleMeet: return StringTable.LazyString88();
+                case MeetingDetectionResult.ZoomMeeting: return StringTable.LazyString39();
+                case MeetingDetectionResult.TeamsMeeting: return StringTable.LazyString86();
+                case MeetingDetectionResult.WebexMeeting: return StringTable.LazyString87();
+                case MeetingDetectionResult.GoogleMeet: return StringTable.LazyString88();
                 default: return StringTable.LazyString89();
             }
         }
