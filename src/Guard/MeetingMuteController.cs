@@ -143,11 +143,14 @@ namespace MeetGuard.Guard
             if (_meetingEndedUtc == DateTime.MinValue)
             {
                 _meetingEndedUtc = nowUtc;
+                // The ended meeting is kept until the restore, since its grace depends on it.
+                _currentMeeting = previousMeeting;
                 return;
             }
             // Meet gets 30 s instead of 5 s, since browser tab titles can briefly change.
             int graceSeconds = previousMeeting == MeetingDetectionResult.GoogleMeet ? MediumGraceSecondsBeforeUnmute : GraceSecondsBeforeUnmute;
             if ((nowUtc - _meetingEndedUtc).TotalSeconds >= graceSeconds) Restore(nowUtc);
+            else _currentMeeting = previousMeeting;
         }
 
         public void Unmute()
