@@ -145,9 +145,8 @@ namespace MeetGuard.Guard
             settings.TrialServerStartUtc = serverStart;
             if (!settings.TrialStartUtc.HasValue || serverStart < settings.TrialStartUtc.Value.ToUniversalTime())
                 settings.TrialStartUtc = serverStart;
-            // serverDaysUsed is converted as if it were days remaining, so used equals TrialDays
-            // minus it, clamped to 0..TrialDays.
-            int serverUsed = Math.Max(0, TrialDays - Math.Max(0, serverDaysUsed));
+            // The server's days used, clamped to 0..TrialDays.
+            int serverUsed = Math.Min(TrialDays, Math.Max(0, serverDaysUsed));
             int clockUsed = TrialDays - CalculateTrialDaysLeft(settings.TrialStartUtc.Value, settings.TrialDaysUsed, serverNowUtc);
             settings.TrialDaysUsed = Math.Max(settings.TrialDaysUsed, Math.Max(serverUsed, clockUsed));
         }

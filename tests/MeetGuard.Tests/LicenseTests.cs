@@ -80,8 +80,9 @@ namespace MeetGuard.Tests
             Assert.Equal(3, LicenseService.CalculateTrialDaysLeft(Now, 4, Now.AddDays(1)));
             Assert.Equal(LicenseService.TrialDays, LicenseService.CalculateTrialDaysLeft(Now.AddDays(2), 0, Now));
 
+            // A later start and fewer days used from the server keep what is recorded.
             var settings = new AppSettings { TrialStartUtc = Now.AddDays(-3), TrialDaysUsed = 3 };
-            LicenseService.RecordTrialStart(settings, Now, LicenseService.TrialDays, Now);
+            LicenseService.RecordTrialStart(settings, Now, 0, Now);
             Assert.Equal(Now.AddDays(-3), settings.TrialStartUtc);
             Assert.Equal(3, settings.TrialDaysUsed);
         }
