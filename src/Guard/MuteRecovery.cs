@@ -31,15 +31,9 @@ namespace MeetGuard.Guard
             {
                 Thread.Sleep(OwnerPollMilliseconds);
             }
-            while (true)
+            // A failed restore is tried again until it succeeds or the snapshot is gone.
+            while (!IsSafeToResume())
             {
-                MicrophoneRecoverySnapshot snapshot = RecoveryStore.Load();
-                if (snapshot == null || SnapshotValidator.IsSnapshotOwnerRunning(snapshot)) return;
-                if (TryRestore(snapshot))
-                {
-                    ErrorLog.LogMessage(nameof(MonitorOwner) + ' ' + snapshot.SessionId);
-                    return;
-                }
                 Thread.Sleep(RetryAfterFailureMilliseconds);
             }
         }
@@ -59,6 +53,7 @@ namespace MeetGuard.Guard
                         Devices = snapshot.Devices ?? new List<AudioDevice>()
                     });
                 }
+                ErrorLog.LogMessage(nameof(MuteRecovery) + ' ' + snapshot.SessionId);
                 return true;
             }
             catch (Exception ex)
