@@ -19,9 +19,13 @@ namespace MeetGuard.Guard
         /// </summary>
         public static bool IsSafeToResume()
         {
-            MicrophoneRecoverySnapshot snapshot = RecoveryStore.Load();
-            if (snapshot == null || SnapshotValidator.IsSnapshotOwnerRunning(snapshot)) return true;
-            return TryRestore(snapshot);
+            // The watchdog and a start-up recovery take turns over the same snapshot.
+            using (RecoveryStore.AcquireLock())
+            {
+                MicrophoneRecoverySnapshot snapshot = RecoveryStore.Load();
+                if (snapshot == null || SnapshotValidator.IsSnapshotOwnerRunning(snapshot)) return true;
+                return TryRestore(snapshot);
+            }
         }
 
         public static void MonitorOwner(int ownerPid, DateTime ownerStartUtc)
