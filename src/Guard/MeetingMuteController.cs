@@ -132,7 +132,7 @@ namespace MeetGuard.Guard
             MeetingDetectionResult previousMeeting = _currentMeeting;
             _currentMeeting = MeetingDetectionResult.None;
             _detectStartedUtc = DateTime.MinValue;
-            if (State == MuteControllerState.Error && Session == null)
+            if ((State == MuteControllerState.Error && Session == null) || State == MuteControllerState.DetectingMeeting)
             {
                 State = MuteControllerState.WaitingMeeting;
                 LastError = null;
@@ -211,7 +211,7 @@ namespace MeetGuard.Guard
                 if (Session != null) Restore(_utcNow());
                 // An Error from the restore is kept so it stays visible, rather than being hidden
                 // behind Disabled.
-                if (State != MuteControllerState.Error) State = MuteControllerState.Disabled;
+                if (State != MuteControllerState.Error || Session == null) State = MuteControllerState.Disabled;
                 return;
             }
             if (State == MuteControllerState.Disabled) State = MuteControllerState.WaitingMeeting;

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using MeetGuard.Core;
 using MeetGuard.Guard;
 using Resources;
@@ -153,6 +154,26 @@ namespace MeetGuard.Tests
             Assert.Equal(MuteControllerState.Disabled, engine.State);
             Assert.False(_microphone.IsMuted);
             Assert.Null(RecoveryStore.Load());
+        }
+
+        [Fact]
+        public void StatesWithoutASessionDoNotOutliveTheirCause()
+        {
+            // A meeting gone before the mute ends the detecting.
+            var engine = Engine();
+            At(engine, 0, ZoomMeeting);
+            At(engine, 1, NoMeeting);
+            Assert.Equal(MuteControllerState.WaitingMeeting, engine.State);
+
+            // A failed mute holds no session, so switching off shows Disabled, which the tray
+            // switches on again.
+            Directory.CreateDirectory(Path.GetDirectoryName(SettingsStore.SettingsDirectory));
+            File.WriteAllText(SettingsStore.SettingsDirectory, string.Empty);
+            At(engine, 0, ZoomMeeting);
+            At(engine, 3, ZoomMeeting);
+            Assert.Equal(MuteControllerState.Error, engine.State);
+            engine.SetEnabled(false);
+            Assert.Equal(MuteControllerState.Disabled, engine.State);
         }
 
         [Fact]
