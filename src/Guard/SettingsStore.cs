@@ -1,5 +1,6 @@
 using Resources;
 using System;
+using System.IO;
 using System.Text;
 using System.Web.Script.Serialization;
 using MeetGuard.Core;
@@ -16,19 +17,7 @@ namespace MeetGuard.Guard
         /// While set, Save reports success without writing, and WriteAtomically also returns
         /// without writing.
         /// </summary>
-        private static bool isSaveSuspended;
-
-        public static bool IsSaveSuspended
-        {
-            get
-            {
-                return SettingsStore.isSaveSuspended;
-            }
-            set
-            {
-                SettingsStore.isSaveSuspended = value;
-            }
-        }
+        public static bool IsSaveSuspended { get; set; }
 
         /// <summary>
         /// An environment variable, when set to anything non-blank, overrides the per-user
@@ -38,12 +27,12 @@ namespace MeetGuard.Guard
         {
             get
             {
-                string environmentVariable = Environment.GetEnvironmentVariable(StringTable.LazyString26());
-                if (!string.IsNullOrWhiteSpace(environmentVariable))
+                string overrideDirectory = Environment.GetEnvironmentVariable(StringTable.LazyString26());
+                if (!string.IsNullOrWhiteSpace(overrideDirectory))
                 {
-                    return environmentVariable;
+                    return overrideDirectory;
                 }
-                return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), StringTable.LazyString110(), StringTable.LazyString111());
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), StringTable.LazyString110(), StringTable.LazyString111());
             }
         }
 
@@ -51,17 +40,17 @@ namespace MeetGuard.Guard
         {
             get
             {
-                return System.IO.Path.Combine(SettingsStore.SettingsDirectory, StringTable.LazyString112());
+                return Path.Combine(SettingsDirectory, StringTable.LazyString112());
             }
         }
 
         public static AppSettings Load()
         {
-            lock (SettingsStore.SyncRoot)
+            lock (SyncRoot)
             {
                 // Falls back to the backup file written by File.Replace when the main file is
                 // missing or fails to parse; if both fail, defaults are returned.
-                AppSettings settings = SettingsStore.ReadSettings(SettingsStore.SettingsFilePath) ?? SettingsStore.ReadSettings(SettingsStore.SettingsFilePath + StringTable.LazyString113());
+                AppSettings settings = ReadSettings(SettingsFilePath) ?? ReadSettings(SettingsFilePath + StringTable.LazyString113());
                 if (settings == null)
                 {
                     settings = new AppSettings();
@@ -76,17 +65,15 @@ namespace MeetGuard.Guard
         /// </summary>
         public static bool Save(AppSettings settings)
         {
-            if (settings == null || SettingsStore.IsSaveSuspended)
+            if (settings == null || IsSaveSuspended)
             {
                 return true;
             }
-            lock (SettingsStore.SyncRoot)
+            lock (SyncRoot)
             {
                 try
                 {
-                    string path = SettingsStore.SettingsFilePath;
-                    string value = SettingsStore.Serializer.Serialize(settings);
-                    SettingsStore.WriteAtomically(path, value, true);
+                    WriteAtomically(SettingsFilePath, Serializer.Serialize(settings), true);
                     return true;
                 }
                 catch (Exception ex)
@@ -101,11 +88,11 @@ namespace MeetGuard.Guard
         {
             try
             {
-                if (!System.IO.File.Exists(path))
+                if (!File.Exists(path))
                 {
                     return null;
                 }
-                return SettingsStore.Serializer.Deserialize<AppSettings>(System.IO.File.ReadAllText(path));
+                return Serializer.Deserialize<AppSettings>(File.ReadAllText(path));
             }
             catch (Exception ex)
             {
@@ -120,19 +107,19 @@ namespace MeetGuard.Guard
         /// </summary>
         private static void WriteAtomically(string path, string content, bool keepBackup)
         {
-            if (SettingsStore.IsSaveSuspended)
+            if (IsSaveSuspended)
             {
                 return;
             }
-            string directoryName = System.IO.Path.GetDirectoryName(path);
+            string directoryName = Path.GetDirectoryName(path);
             if (!string.IsNullOrEmpty(directoryName))
             {
-                System.IO.Directory.CreateDirectory(directoryName);
+                Directory.CreateDirectory(directoryName);
             }
-            string text = path + StringTable.LazyString116();
-            using (System.IO.FileStream fileStream = new System.IO.FileStream(text, System.IO.FileMode.Create, System.IO.FileAccess.Write, System.IO.FileShare.None))
+            string tempPath = path + StringTable.LazyString116();
+            using (FileStream fileStream = new FileStream(tempPath, FileMode.Create, FileAccess.Write, FileShare.None))
             {
-                using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(fileStream, new UTF8Encoding(false)))
+                using (StreamWriter streamWriter = new StreamWriter(fileStream, new UTF8Encoding(false)))
                 {
                     streamWriter.Write(content);
                     streamWriter.Flush();
@@ -143,15 +130,15 @@ namespace MeetGuard.Guard
             }
             // File.Replace needs an existing target; on a first save or a failed replace, the old
             // file is deleted and the temp file moved in instead.
-            if (System.IO.File.Exists(path) && SettingsStore.TryReplace(text, path, keepBackup))
+            if (File.Exists(path) && TryReplace(tempPath, path, keepBackup))
             {
                 return;
             }
-            if (System.IO.File.Exists(path))
+            if (File.Exists(path))
             {
-                System.IO.File.Delete(path);
+                File.Delete(path);
             }
-            System.IO.File.Move(text, path);
+            File.Move(tempPath, path);
         }
 
         private static bool TryReplace(string sourcePath, string targetPath, bool keepBackup)
@@ -160,17 +147,17 @@ namespace MeetGuard.Guard
             {
                 // Passing true ignores metadata merge errors; the old file becomes the backup that
                 // Load falls back to.
-                System.IO.File.Replace(sourcePath, targetPath, (keepBackup ? (targetPath + StringTable.LazyString113()) : null), true);
+                File.Replace(sourcePath, targetPath, keepBackup ? targetPath + StringTable.LazyString113() : null, true);
                 return true;
             }
-            catch (System.IO.IOException ex)
+            catch (IOException ex)
             {
                 ErrorLog.LogMessage(StringTable.LazyString117() + ex.GetType().Name);
                 return false;
             }
-            catch (UnauthorizedAccessException ex2)
+            catch (UnauthorizedAccessException ex)
             {
-                ErrorLog.LogMessage(StringTable.LazyString118() + ex2.GetType().Name);
+                ErrorLog.LogMessage(StringTable.LazyString118() + ex.GetType().Name);
                 return false;
             }
         }
