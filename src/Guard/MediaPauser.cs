@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Windows.Media.Control;
 
 namespace MeetGuard.Guard
@@ -9,14 +10,14 @@ namespace MeetGuard.Guard
     /// </summary>
     public sealed class MediaPauser : IMediaController
     {
-        private string pausedAppId;
+        private string _pausedAppId;
 
         public void PauseAndRemember()
         {
             // The Windows Runtime calls are waited on synchronously, so this blocks the calling
             // thread until the session manager answers.
-            GlobalSystemMediaTransportControlsSessionManager globalSystemMediaTransportControlsSessionManager = GlobalSystemMediaTransportControlsSessionManager.RequestAsync().AsTask().GetAwaiter().GetResult();
-            GlobalSystemMediaTransportControlsSession currentSession = globalSystemMediaTransportControlsSessionManager.GetCurrentSession();
+            GlobalSystemMediaTransportControlsSessionManager manager = GlobalSystemMediaTransportControlsSessionManager.RequestAsync().AsTask().GetAwaiter().GetResult();
+            GlobalSystemMediaTransportControlsSession currentSession = manager.GetCurrentSession();
             if (currentSession == null)
             {
                 return;
@@ -34,7 +35,7 @@ namespace MeetGuard.Guard
             }
             // The app id is remembered only after a confirmed pause, so ResumePaused never starts
             // media this class did not stop.
-            this.pausedAppId = sourceAppUserModelId;
+            _pausedAppId = sourceAppUserModelId;
         }
 
         /// <summary>
@@ -43,27 +44,27 @@ namespace MeetGuard.Guard
         /// </summary>
         public void ResumePaused()
         {
-            if (string.IsNullOrWhiteSpace(this.pausedAppId))
+            if (string.IsNullOrWhiteSpace(_pausedAppId))
             {
                 return;
             }
             try
             {
-                System.Collections.Generic.IReadOnlyList<GlobalSystemMediaTransportControlsSession> sessions = GlobalSystemMediaTransportControlsSessionManager.RequestAsync().AsTask().GetAwaiter().GetResult()
+                IReadOnlyList<GlobalSystemMediaTransportControlsSession> sessions = GlobalSystemMediaTransportControlsSessionManager.RequestAsync().AsTask().GetAwaiter().GetResult()
                     .GetSessions();
-                foreach (GlobalSystemMediaTransportControlsSession globalSystemMediaTransportControlsSession in sessions)
+                foreach (GlobalSystemMediaTransportControlsSession session in sessions)
                 {
                     // Case-insensitive match on AppUserModelId; sessions from other apps are left
                     // alone.
-                    if (globalSystemMediaTransportControlsSession == null || !string.Equals(globalSystemMediaTransportControlsSession.SourceAppUserModelId, this.pausedAppId, StringComparison.OrdinalIgnoreCase))
+                    if (session == null || !string.Equals(session.SourceAppUserModelId, _pausedAppId, StringComparison.OrdinalIgnoreCase))
                     {
                         continue;
                     }
-                    string playbackStatus = globalSystemMediaTransportControlsSession.GetPlaybackInfo().PlaybackStatus.ToString();
-                    string sourceAppUserModelId = globalSystemMediaTransportControlsSession.SourceAppUserModelId;
-                    if (ProcessMatcher.MatchesProcessAndTitle(playbackStatus, sourceAppUserModelId, this.pausedAppId))
+                    string playbackStatus = session.GetPlaybackInfo().PlaybackStatus.ToString();
+                    string sourceAppUserModelId = session.SourceAppUserModelId;
+                    if (ProcessMatcher.MatchesProcessAndTitle(playbackStatus, sourceAppUserModelId, _pausedAppId))
                     {
-                        globalSystemMediaTransportControlsSession.TryPlayAsync().AsTask().GetAwaiter().GetResult();
+                        session.TryPlayAsync().AsTask().GetAwaiter().GetResult();
                         // Only the first matching session is resumed.
                         return;
                     }
@@ -71,7 +72,7 @@ namespace MeetGuard.Guard
             }
             finally
             {
-                this.pausedAppId = null;
+                _pausedAppId = null;
             }
         }
     }
