@@ -182,11 +182,11 @@ namespace MeetGuard
         {
             try
             {
-                // The engine's session is refreshed before the tray and microphone objects are
+                // The engine's session is restored before the tray and microphone objects are
                 // disposed.
                 if (Engine != null)
                 {
-                    Engine.RefreshSession();
+                    Engine.RestoreSession();
                 }
 
                 if (Current.Properties[StringTable.LazyString11()] is TrayController tray)

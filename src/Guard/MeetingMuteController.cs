@@ -217,7 +217,7 @@ namespace MeetGuard.Guard
             if (State == MuteControllerState.Disabled) State = MuteControllerState.WaitingMeeting;
         }
 
-        public void RefreshSession()
+        public void RestoreSession()
         {
             if (Session != null) Restore(_utcNow());
         }

@@ -31,8 +31,8 @@ namespace MeetGuard.Guard
             // is expected to be muted after the second update.
             controller.Update(new[] { new WindowInfo { ProcessName = StringTable.LazyString39(), WindowTitle = StringTable.LazyString40() } });
             failures += Check(microphone.Muted, StringTable.LazyString41());
-            // Refreshing the session must bring the microphone back to unmuted.
-            controller.RefreshSession();
+            // Restoring the session must bring the microphone back to unmuted.
+            controller.RestoreSession();
             failures += Check(!microphone.Muted, StringTable.LazyString42());
 
             // For this input the expected result is 3 days left.

@@ -357,8 +357,8 @@ namespace MeetGuard.Guard
 
         private void QuitApp()
         {
-            // Refreshes the session before shutdown; OnExit calls RefreshSession again.
-            _engine.RefreshSession();
+            // Restores the session before shutdown; OnExit calls RestoreSession again.
+            _engine.RestoreSession();
             System.Windows.Application.Current.Shutdown();
         }
     }
