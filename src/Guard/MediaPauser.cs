@@ -24,7 +24,7 @@ namespace MeetGuard.Guard
             }
             // The playback status is passed through ProcessMatcher by its enum name; when the
             // check fails nothing is paused or remembered.
-            if (!ProcessMatcher.MatchesProcessName(currentSession.GetPlaybackInfo().PlaybackStatus.ToString()))
+            if (!ProcessMatcher.IsPlaying(currentSession.GetPlaybackInfo().PlaybackStatus.ToString()))
             {
                 return;
             }
@@ -62,7 +62,7 @@ namespace MeetGuard.Guard
                     }
                     string playbackStatus = session.GetPlaybackInfo().PlaybackStatus.ToString();
                     string sourceAppUserModelId = session.SourceAppUserModelId;
-                    if (ProcessMatcher.MatchesProcessAndTitle(playbackStatus, sourceAppUserModelId, _pausedAppId))
+                    if (ProcessMatcher.IsPausedApp(playbackStatus, sourceAppUserModelId, _pausedAppId))
                     {
                         session.TryPlayAsync().AsTask().GetAwaiter().GetResult();
                         // Only the first matching session is resumed.

@@ -5,21 +5,21 @@ namespace MeetGuard.Guard
     public static class ProcessMatcher
     {
         /// <summary>
-        /// The comparison is case-insensitive and a null name never matches.
+        /// The comparison is case-insensitive and a null status never matches.
         /// </summary>
-        public static bool MatchesProcessName(string processName)
+        public static bool IsPlaying(string playbackStatus)
         {
-            return string.Equals(processName, Resources.StringTable.LazyString48(), StringComparison.OrdinalIgnoreCase);
+            return string.Equals(playbackStatus, Resources.StringTable.LazyString48(), StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>
-        /// A blank expected title never matches, even when the actual title is blank too.
+        /// A blank paused app id never matches, even when the session's app id is blank too.
         /// </summary>
-        public static bool MatchesProcessAndTitle(string processName, string title, string expectedTitle)
+        public static bool IsPausedApp(string playbackStatus, string appId, string pausedAppId)
         {
-            return string.Equals(processName, Resources.StringTable.LazyString49(), StringComparison.OrdinalIgnoreCase) &&
-                !string.IsNullOrWhiteSpace(expectedTitle) &&
-                string.Equals(title, expectedTitle, StringComparison.OrdinalIgnoreCase);
+            return string.Equals(playbackStatus, Resources.StringTable.LazyString49(), StringComparison.OrdinalIgnoreCase) &&
+                !string.IsNullOrWhiteSpace(pausedAppId) &&
+                string.Equals(appId, pausedAppId, StringComparison.OrdinalIgnoreCase);
         }
     }
 }

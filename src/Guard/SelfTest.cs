@@ -39,7 +39,7 @@ namespace MeetGuard.Guard
             failures += Check(LicenseService.CalculateTrialDaysLeft(now, 2, now.AddDays(4)) == 3, StringTable.LazyString43());
             failures += Check(LicenseApi.ClassifyFailure(503, StringTable.LazyString44()) == ApiErrorKind.Transient, StringTable.LazyString45());
             failures += Check(LicenseApi.ClassifyFailure(403, StringTable.LazyString46()) == ApiErrorKind.LicenseInvalid, StringTable.LazyString47());
-            failures += Check(ProcessMatcher.MatchesProcessName(StringTable.LazyString48()) && !ProcessMatcher.MatchesProcessName(StringTable.LazyString49()), StringTable.LazyString50());
+            failures += Check(ProcessMatcher.IsPlaying(StringTable.LazyString48()) && !ProcessMatcher.IsPlaying(StringTable.LazyString49()), StringTable.LazyString50());
 
             // Creates a real WPF window, so this check needs the UI thread the App runs it on.
             var window = new SettingsWindow(new AppSettings(), null, StringTable.LazyString51());
