@@ -3,31 +3,31 @@ using Resources;
 
 namespace MeetGuard.Guard
 {
-    // Decides which processes are excluded, by image name or by product name.
+    // Decides whether a window's button is a meeting control, by its automation id or by its name.
     public static class ProcessFilter
     {
-        public static bool IsExcludedProcess(string processName, string productName)
+        public static bool IsMeetingButton(string automationId, string buttonName)
         {
-            // Null becomes empty, and the name is trimmed and lower-cased with invariant rules, so
+            // Null becomes empty, and the id is trimmed and lower-cased with invariant rules, so
             // the list entries must be lower-case to match.
-            string normalizedName = (processName ?? string.Empty).Trim().ToLowerInvariant();
-            string normalizedProduct;
-            foreach (string excludedName in ExcludedNames)
+            string normalizedId = (automationId ?? string.Empty).Trim().ToLowerInvariant();
+            string normalizedName;
+            foreach (string buttonId in MeetingButtonIds)
             {
-                // EndsWith already covers equality; suffix matching also excludes any name that
-                // ends in a listed entry, so a short entry excludes every name with that ending.
-                if (normalizedName == excludedName || normalizedName.EndsWith(excludedName, StringComparison.Ordinal))
+                // EndsWith already covers equality; suffix matching also accepts any id that ends
+                // in a listed entry, so a short entry matches every id with that ending.
+                if (normalizedId == buttonId || normalizedId.EndsWith(buttonId, StringComparison.Ordinal))
                 {
                     return true;
                 }
             }
 
-            // The product is only normalized when no name matched.
-            normalizedProduct = (productName ?? string.Empty).Trim().ToLowerInvariant();
-            foreach (string excludedProduct in ExcludedProducts)
+            // The name is only normalized when no id matched.
+            normalizedName = (buttonName ?? string.Empty).Trim().ToLowerInvariant();
+            foreach (string meetingButtonName in MeetingButtonNames)
             {
-                // Product matching is exact after normalization, unlike the suffix match on names.
-                if (string.Equals(normalizedProduct, excludedProduct, StringComparison.Ordinal))
+                // Name matching is exact after normalization, unlike the suffix match on ids.
+                if (string.Equals(normalizedName, meetingButtonName, StringComparison.Ordinal))
                 {
                     return true;
                 }
@@ -39,7 +39,7 @@ namespace MeetGuard.Guard
         /// <summary>
         /// Static readonly arrays are filled once, when the class is first initialized.
         /// </summary>
-        private static readonly string[] ExcludedNames = new string[]
+        private static readonly string[] MeetingButtonIds = new string[]
         {
             StringTable.LazyString213(), StringTable.LazyString214(), StringTable.LazyString215(),
             StringTable.LazyString216(), StringTable.LazyString217(), StringTable.LazyString218(),
@@ -49,10 +49,10 @@ namespace MeetGuard.Guard
         };
 
         /// <summary>
-        /// One entry is shared with ExcludedNames, so the same value matches as either a name
-        /// suffix or an exact product.
+        /// One entry is shared with MeetingButtonIds, so the same value matches as either an id
+        /// suffix or an exact name.
         /// </summary>
-        private static readonly string[] ExcludedProducts = new string[]
+        private static readonly string[] MeetingButtonNames = new string[]
         {
             StringTable.LazyString226(), StringTable.LazyString227(), StringTable.LazyString228(),
             StringTable.LazyString229(), StringTable.LazyString223(), StringTable.LazyString230(),

@@ -31,12 +31,12 @@ namespace MeetGuard.Tests
         }
 
         [Fact]
-        public void ProcessFilterMatchesNameSuffixesButOnlyExactProducts()
+        public void ProcessFilterMatchesIdSuffixesButOnlyExactNames()
         {
-            Assert.True(ProcessFilter.IsExcludedProcess("x" + StringTable.LazyString213(), null));
-            Assert.True(ProcessFilter.IsExcludedProcess(null, StringTable.LazyString226()));
-            Assert.False(ProcessFilter.IsExcludedProcess(null, "x" + StringTable.LazyString226()));
-            Assert.False(ProcessFilter.IsExcludedProcess(StringTable.LazyString213() + "x", null));
+            Assert.True(ProcessFilter.IsMeetingButton("x" + StringTable.LazyString213(), null));
+            Assert.True(ProcessFilter.IsMeetingButton(null, StringTable.LazyString226()));
+            Assert.False(ProcessFilter.IsMeetingButton(null, "x" + StringTable.LazyString226()));
+            Assert.False(ProcessFilter.IsMeetingButton(StringTable.LazyString213() + "x", null));
         }
     }
 }
