@@ -17,10 +17,10 @@ namespace MeetGuard.Guard
     {
         private readonly AppSettings _settings;
         private readonly MeetingMuteController _engine;
-        private readonly System.Windows.Forms.NotifyIcon _notifyIcon;
-        private readonly System.Windows.Forms.Timer _statusTimer;
-        private readonly System.Windows.Forms.ToolStripMenuItem _protectItem;
-        private readonly System.Windows.Forms.ToolStripMenuItem _muteItem;
+        private readonly NotifyIcon _notifyIcon;
+        private readonly WinForms.Timer _statusTimer;
+        private readonly ToolStripMenuItem _protectItem;
+        private readonly ToolStripMenuItem _muteItem;
         private MuteControllerState _lastState;
         /// <summary>
         /// 0 or 1, set with Interlocked: keeps at most one window scan running between the timer
@@ -41,24 +41,24 @@ namespace MeetGuard.Guard
             _settings = settings;
             _engine = engine;
             _lastState = engine.State;
-            _notifyIcon = new System.Windows.Forms.NotifyIcon
+            _notifyIcon = new NotifyIcon
             {
-                Icon = new System.Drawing.Icon(System.IO.Path.Combine(System.AppContext.BaseDirectory, StringTable.LazyString57(), StringTable.LazyString58())),
+                Icon = new Icon(Path.Combine(AppContext.BaseDirectory, StringTable.LazyString57(), StringTable.LazyString58())),
                 Visible = true,
                 Text = StringTable.LazyString14()
             };
             _notifyIcon.DoubleClick += (_, __) => OpenSettings();
-            _protectItem = new System.Windows.Forms.ToolStripMenuItem(StringTable.LazyString59(), null, ToggleProtection) { Checked = settings.Enabled };
-            _muteItem = new System.Windows.Forms.ToolStripMenuItem(StringTable.LazyString60(), null, ToggleMute);
-            var menu = new System.Windows.Forms.ContextMenuStrip();
+            _protectItem = new ToolStripMenuItem(StringTable.LazyString59(), null, ToggleProtection) { Checked = settings.Enabled };
+            _muteItem = new ToolStripMenuItem(StringTable.LazyString60(), null, ToggleMute);
+            var menu = new ContextMenuStrip();
             menu.Items.Add(StringTable.LazyString61(), null, (_, __) => OpenSettings());
             menu.Items.Add(_muteItem);
             menu.Items.Add(_protectItem);
-            menu.Items.Add(new System.Windows.Forms.ToolStripSeparator());
+            menu.Items.Add(new ToolStripSeparator());
             menu.Items.Add(StringTable.LazyString62(), null, (_, __) => QuitApp());
             _notifyIcon.ContextMenuStrip = menu;
 
-            _statusTimer = new System.Windows.Forms.Timer { Interval = 1500 };
+            _statusTimer = new WinForms.Timer { Interval = 1500 };
             _statusTimer.Tick += (_, __) => OnStatusTimer();
             _statusTimer.Start();
             UpdateStatus();
