@@ -119,7 +119,7 @@ namespace MeetGuard.Guard
             {
                 if (_engine.State == MuteControllerState.Muted_by_App)
                 {
-                    _notifyIcon.ShowBalloonTip(2500, StringTable.LazyString67(), StringTable.LazyString68() + StateName(_engine.CurrentMeeting) + StringTable.LazyString69(), ToolTipIcon.Info);
+                    _notifyIcon.ShowBalloonTip(2500, StringTable.LazyString67(), StringTable.LazyString68() + MeetingName(_engine.CurrentMeeting) + StringTable.LazyString69(), ToolTipIcon.Info);
                 }
                 else if (_engine.State == MuteControllerState.UnmutedByUser)
                 {
@@ -167,7 +167,7 @@ namespace MeetGuard.Guard
             }
             if (_engine.State == MuteControllerState.Muted_by_App)
             {
-                return StringTable.LazyString81() + StateName(_engine.CurrentMeeting);
+                return StringTable.LazyString81() + MeetingName(_engine.CurrentMeeting);
             }
             if (_engine.State == MuteControllerState.DetectingMeeting)
             {
@@ -299,9 +299,9 @@ namespace MeetGuard.Guard
             _settingsWindow.Show();
         }
 
-        private static string StateName(MeetingDetectionResult state)
+        private static string MeetingName(MeetingDetectionResult meeting)
         {
-            switch (state)
+            switch (meeting)
             {
                 case MeetingDetectionResult.ZoomMeeting: return StringTable.LazyString39();
                 case MeetingDetectionResult.TeamsMeeting: return StringTable.LazyString86();
