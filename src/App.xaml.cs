@@ -15,8 +15,7 @@ namespace MeetGuard
     public partial class App : Application
     {
         /// <summary>
-        /// Unused by the code shown; ClaimSingleInstance takes its mutex name from the string
-        /// table.
+        /// Unused: ClaimSingleInstance takes its mutex name from the string table.
         /// </summary>
         private const string MutexName = "WELVIZA.MeetGuard.SingleInstance";
         private static Mutex _mutex;
@@ -58,7 +57,7 @@ namespace MeetGuard
                     // MinValue is left as the start time when the owner has already exited and
                     // GetProcessById throws ArgumentException; MonitorOwner still runs in that
                     // case.
-                    System.DateTime parentStart = System.DateTime.MinValue;
+                    DateTime parentStart = DateTime.MinValue;
                     try
                     {
                         using (var parent = Process.GetProcessById(parentProcessId))
@@ -68,7 +67,7 @@ namespace MeetGuard
                     }
                     catch (ArgumentException)
                     {
-                        parentStart = System.DateTime.MinValue;
+                        parentStart = DateTime.MinValue;
                         ErrorLog.LogMessage(StringTable.LazyString1());
                     }
 
@@ -79,8 +78,8 @@ namespace MeetGuard
                     return;
                 }
 
-                // Both the export path and the self-test switch suspend saving before Settings is
-                // loaded, so those runs leave the user's settings file untouched.
+                // The export path suspends saving before Settings is loaded and the self-test switch
+                // just after, so those runs leave the user's settings file untouched.
                 var demoExportPath = ArgValue(e.Args, StringTable.LazyString2());
                 if (!string.IsNullOrWhiteSpace(demoExportPath))
                 {
@@ -149,7 +148,7 @@ namespace MeetGuard
                 // the first mute can happen.
                 StartWatchdog();
                 _microphone = new MuteController();
-                Engine = new MeetingMuteController(_microphone, new MediaPauser(), () => System.DateTime.UtcNow, Settings);
+                Engine = new MeetingMuteController(_microphone, new MediaPauser(), () => DateTime.UtcNow, Settings);
                 // Protection turns on only when both the user setting and licence access allow it;
                 // TrayController re-evaluates this every tick.
                 Engine.SetEnabled(Settings.Enabled && LicenseService.HasAccess(Settings, null));
@@ -300,7 +299,7 @@ namespace MeetGuard
         private static void CaptureLater(Window window, string path)
         {
             // The 1200 ms delay gives the window time to lay out and render before capture.
-            var timer = new System.Windows.Threading.DispatcherTimer { Interval = System.TimeSpan.FromMilliseconds(1200) };
+            var timer = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromMilliseconds(1200) };
             timer.Tick += (_, __) =>
             {
                 timer.Stop();
@@ -309,7 +308,7 @@ namespace MeetGuard
                     // Renders at 2.2 times 96 DPI (211.2 DPI): a 500 x 300 window gives a 1100 x
                     // 660 bitmap. Ceiling keeps a fractional size from cutting off the last pixel
                     // row.
-                    var bitmap = new System.Windows.Media.Imaging.RenderTargetBitmap((int)System.Math.Ceiling(window.ActualWidth * 2.2), (int)System.Math.Ceiling(window.ActualHeight * 2.2), 96 * 2.2, 96 * 2.2, System.Windows.Media.PixelFormats.Pbgra32);
+                    var bitmap = new System.Windows.Media.Imaging.RenderTargetBitmap((int)Math.Ceiling(window.ActualWidth * 2.2), (int)Math.Ceiling(window.ActualHeight * 2.2), 96 * 2.2, 96 * 2.2, System.Windows.Media.PixelFormats.Pbgra32);
                     bitmap.Render(window);
                     var encoder = new System.Windows.Media.Imaging.PngBitmapEncoder();
                     encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bitmap));
@@ -341,13 +340,13 @@ namespace MeetGuard
             }
             foreach (var item in args)
             {
-                if (string.Equals(item, name, System.StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(item, name, StringComparison.OrdinalIgnoreCase))
                 {
                     return true;
                 }
                 // A flag also matches when it is given with a value, so an option given with a
                 // value counts as present.
-                if (item != null && item.StartsWith(name + StringTable.LazyString30(), System.StringComparison.OrdinalIgnoreCase))
+                if (item != null && item.StartsWith(name + StringTable.LazyString30(), StringComparison.OrdinalIgnoreCase))
                 {
                     return true;
                 }
@@ -364,7 +363,7 @@ namespace MeetGuard
             var prefix = name + StringTable.LazyString30();
             foreach (var item in args)
             {
-                if (item != null && item.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase))
+                if (item != null && item.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
                 {
                     // Returns the first match only; surrounding quotes are stripped, so an empty
                     // value gives an empty string, not null.
