@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Web.Script.Serialization;
 using MeetGuard.Core;
 
@@ -13,14 +14,14 @@ namespace MeetGuard.Guard
     {
         private static readonly JavaScriptSerializer Serializer = new JavaScriptSerializer();
         private static readonly object Sync = new object();
-        private static readonly System.Threading.Mutex CrossProcessLock = new System.Threading.Mutex(false, Resources.StringTable.LazyString211());
+        private static readonly Mutex CrossProcessLock = new Mutex(false, Resources.StringTable.LazyString211());
 
-        private sealed class MutexReleaser : IDisposable { private readonly System.Threading.Mutex _mutex; private bool _disposed; internal MutexReleaser(System.Threading.Mutex mutex) { _mutex = mutex; } public void Dispose() { if (_disposed) return; _disposed = true; _mutex.ReleaseMutex(); } }
+        private sealed class MutexReleaser : IDisposable { private readonly Mutex _mutex; private bool _disposed; internal MutexReleaser(Mutex mutex) { _mutex = mutex; } public void Dispose() { if (_disposed) return; _disposed = true; _mutex.ReleaseMutex(); } }
 
         public static IDisposable AcquireLock()
         {
             try { CrossProcessLock.WaitOne(); }
-            catch (System.Threading.AbandonedMutexException) { ErrorLog.LogMessage(Resources.StringTable.LazyString206()); return new MutexReleaser(CrossProcessLock); }
+            catch (AbandonedMutexException) { ErrorLog.LogMessage(Resources.StringTable.LazyString206()); return new MutexReleaser(CrossProcessLock); }
             return new MutexReleaser(CrossProcessLock);
         }
 
